@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; Start and Update are empty.
+/// </summary>
+public class StatikAnalytics : MonoBehaviour {
+	void Start () {
+	}
+	void Update () {
+	
+	}
+}
