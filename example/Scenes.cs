@@ -35,9 +35,9 @@ public static class Scenes
 		m.alarmmenu = Hidden("alarmmenu");
 		m.scarry = Hidden("scarry");
 		m.scarry.AddComponent<kapatac>();
-		m.cevaptext = new GameObject("cevaptext").AddComponent<Text>().gameObject;
-		m.skor = new GameObject("skor").AddComponent<Text>().gameObject;
-		m.enyuksekskor = new GameObject("enyuksekskor").AddComponent<Text>().gameObject;
+		m.cevaptext = Label("cevaptext");
+		m.skor = Label("skor");
+		m.enyuksekskor = Label("enyuksekskor");
 		m.kapatilacakobjeler = new[] { new GameObject("joystick"), new GameObject("sayac") };
 		m.komplekapanacaklar = new[] { new GameObject("isik1"), new GameObject("isik2") };
 		m.bosa = new Sprite { name = "bos anahtar" };
@@ -62,6 +62,8 @@ public static class Scenes
 	}
 
 	static GameObject Hidden(string name) => new GameObject(name) { active = false };
+
+	static GameObject Label(string name) => new GameObject(name).AddComponent<Text>().gameObject;
 
 	// Reports that the player walks into the named trigger.
 	public static void Enter(string name) => GameObject.Find("Player").SendMessage("OnTriggerEnter", GameObject.Find(name).GetComponent<Collider>());
