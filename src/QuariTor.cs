@@ -17,12 +17,13 @@ public class QuariTor: MonoBehaviour {
 	void Start () {
 
 		// The first instance registers itself and survives scene loads; later copies destroy their
-		// GameObject.
+		// GameObject and stop there.
 		if(QuariTorStatic.QuariTor==null){
 			QuariTorStatic.QuariTor = gameObject.GetComponent<QuariTor>();
 			GameObject.DontDestroyOnLoad(gameObject);
 		}else{
 			Destroy(gameObject);
+			return;
 		}
 
 

@@ -41,9 +41,8 @@ public class karakterMotor : MonoBehaviour
 	}
 	void Update(){
 		if (oldum) {
-			// Only the z angle of the target matters; the x and y passed in are quaternion
-			// components, not Euler angles.
-			Quaternion target =Quaternion.Euler (transform.rotation.x, transform.rotation.y, 90);
+			// Keeps the x and y angles and tips the player over to 90 degrees around z.
+			Quaternion target =Quaternion.Euler (transform.eulerAngles.x, transform.eulerAngles.y, 90);
 			transform.rotation =Quaternion.Lerp(transform.rotation,target,0.06f);
 		}
 		// Keeps counting after death or a win, so the score is whatever has elapsed when the
@@ -130,8 +129,8 @@ public class karakterMotor : MonoBehaviour
 	}
 	public void cevabıkontrolet(){
 		int cevapnum=0;
-		// Throws on an empty answer, because int.Parse cannot read an empty string.
-		cevapnum = int.Parse (cevabim);
+		// An empty or too long answer cannot be read, and counts as wrong.
+		cevapnum = int.TryParse (cevabim, out cevapnum) ? cevapnum : -1;
 		if (kactaneanahtar==cevapnum) {
 			// A longer time replaces the stored best, so the best score is the slowest win; a
 			// missing key reads as 0.

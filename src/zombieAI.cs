@@ -29,12 +29,12 @@ public class zombieAI : MonoBehaviour {
 			float distance = Vector3.Distance(this.gameObject.transform.position, oyuncu.gameObject.transform.position);
 			if ((distance<2.2)){
 				anim.SetBool("yuruyor",false);
+				// Only the first frame within range starts the attack, so ol is called once.
 				if (izin) {
 					anim.SetBool("saldiriyor",true);
+					izin=false;
+					StartCoroutine(saldir());
 				}
-				// Started on every frame within range, so several attack coroutines can run at
-				// once and each one calls ol.
-				StartCoroutine(saldir());
 			}
 		}
 		else{
@@ -51,7 +51,6 @@ public class zombieAI : MonoBehaviour {
 	}
 	IEnumerator saldir(){
 		yield return new WaitForSeconds(1f);
-		// Blocks further attack animations once the first attack has landed.
 		izin=false;
 		anim.SetBool("yuruyor",false);
 		anim.SetBool("saldiriyor",false);

@@ -111,6 +111,16 @@ namespace UnityEngine
 		public Quaternion rotation = Quaternion.identity;
 		public Transform parent;
 
+		// Degrees in Unity's order (z, then x, then y), as Quaternion.Euler takes them.
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				var (x, y, z, w) = (rotation.x, rotation.y, rotation.z, rotation.w);
+				return new Vector3(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1)), MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y)), MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))) * (180 / MathF.PI);
+			}
+		}
+
 		public Transform FindChild(string name) => GameObject.scene.Find(g => g.transform.parent == this && g.name == name)?.transform;
 
 		public void LookAt(Vector3 target)
@@ -172,6 +182,7 @@ namespace UnityEngine
 		public static implicit operator N.Vector3(Vector3 v) => new(v.x, v.y, v.z);
 		public static implicit operator Vector3(N.Vector3 v) => new(v.X, v.Y, v.Z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => N.Vector3.Subtract(a, b);
+		public static Vector3 operator *(Vector3 a, float d) => N.Vector3.Multiply(a, d);
 		public static float Distance(Vector3 a, Vector3 b) => N.Vector3.Distance(a, b);
 		public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
 	}

@@ -60,6 +60,10 @@ public class GameTests
 		Assert.True(m.yenildimenu.active);
 		Assert.False(m.kazandimenu.active);
 		Assert.False(m.soru.active);
+
+		m = Scenes.Game();
+		m.cevabıkontrolet();
+		Assert.True(m.yenildimenu.active);
 	}
 
 	[Fact]
@@ -134,6 +138,9 @@ public class GameTests
 		Assert.False(m.yenildimenu.active);
 		Engine.Run(1);
 		Assert.True(m.yenildimenu.active);
+		m.olumses.isPlaying = false;
+		Engine.Run(1);
+		Assert.False(m.olumses.isPlaying);
 	}
 
 	[Fact]
