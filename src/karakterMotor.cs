@@ -120,7 +120,7 @@ public class karakterMotor : MonoBehaviour
 	}
 	public void bittisorucevap(int s){
 		// Appends each pressed digit, so pressing 1 then 2 builds "12".
-		cevabim =string.Empty+cevabim+string.Empty+s;
+		cevabim =cevabim+s;
 		cevaptext.GetComponent<Text>().text=cevabim;
 	}
 	public void cevabısil(){
