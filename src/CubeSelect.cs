@@ -28,7 +28,7 @@ public class CubeSelect : MonoBehaviour {
 			// Only objects named exactly "Cube" are selected, and the previous cube is reset
 			// first.
 			if (gesture.pickedObject.name=="Cube"){
-				ResteColor();
+				ResetColor();
 				cube= gesture.pickedObject;
 				cube.GetComponent<Renderer>().material.color  = Color.red;
 			}
@@ -37,7 +37,7 @@ public class CubeSelect : MonoBehaviour {
 	#endregion
 	
 	#region private methods
-	void ResteColor(){
+	void ResetColor(){
 		if (cube !=null){
 			// Resets the cube to RGB 60,143,201, fully opaque.
 			cube.GetComponent<Renderer>().material.color = new Color(60/255f,143/255f,201/255f,255/255f);
