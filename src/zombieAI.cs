@@ -51,7 +51,6 @@ public class zombieAI : MonoBehaviour {
 	}
 	IEnumerator saldir(){
 		yield return new WaitForSeconds(1f);
-		izin=false;
 		anim.SetBool("yuruyor",false);
 		anim.SetBool("saldiriyor",false);
 		oyuncu.GetComponent<karakterMotor> ().ol ();
